@@ -7,9 +7,10 @@ public class SetButton : MonoBehaviour
 
     public void SetPower()
     {
-        // float.Parse throws on empty or non-numeric text, and the rate stays unchanged.
-        JoystickPublisher.instance.inputPowerPerSec = float.Parse(input.text);
-        // Writes the parsed value back into the field.
+        // float.Parse throws on empty or non-numeric text, and the rate stays unchanged. A negative
+        // rate would push released axes away from zero, so its size is taken.
+        JoystickPublisher.instance.inputPowerPerSec = Mathf.Abs(float.Parse(input.text));
+        // Writes the rate taken back into the field.
         input.text = JoystickPublisher.instance.inputPowerPerSec.ToString();
     }
 }

@@ -69,6 +69,12 @@ public class SceneTests
 
         Assert.Equal("2", power.text);
         Assert.Equal("/drone_teleop_pwm linear (60, 0, 0) angular (0, 0, 0)", Steps(host, "W", 1));
+
+        power.text = "-2";
+        button.SetPower();
+
+        Assert.Equal("2", power.text);
+        Assert.Equal("/drone_teleop_pwm linear (0, 0, 0) angular (0, 0, 0)", Steps(host, "", 1));
     }
 
     [Fact]
