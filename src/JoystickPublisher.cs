@@ -1,6 +1,5 @@
-using RosConnectionPub = Unity.Robotics.ROSTCPConnector.ROSConnection;
-using RosTopicPub = Unity.Robotics.ROSTCPConnector.RosTopicState;
-using RosPubGeometry = RosMessageTypes.Geometry;
+using Unity.Robotics.ROSTCPConnector;
+using RosMessageTypes.Geometry;
 using System.Collections;
 using UnityEngine;
 
@@ -12,8 +11,8 @@ public class JoystickPublisher : MonoBehaviour
 {
     public static JoystickPublisher instance;
 
-    RosConnectionPub rosConnection;
-    RosTopicPub pubJoy;
+    ROSConnection rosConnection;
+    RosTopicState pubJoy;
 
     private void Awake()
     {
@@ -31,9 +30,9 @@ public class JoystickPublisher : MonoBehaviour
 
     void Start()
     {
-        rosConnection = RosConnectionPub.GetOrCreateInstance();
+        rosConnection = ROSConnection.GetOrCreateInstance();
         // Publishes on "/drone_teleop_pwm" with a queue size of 10.
-        pubJoy = rosConnection.RegisterPublisher<RosPubGeometry.TwistMsg>("/drone_teleop_pwm", 10);
+        pubJoy = rosConnection.RegisterPublisher<TwistMsg>("/drone_teleop_pwm", 10);
 
         StartCoroutine(PubJoyMsg());
     }
@@ -55,7 +54,7 @@ public class JoystickPublisher : MonoBehaviour
     float maxLinear = 1000f;
     float maxAngular = 200f;
 
-    RosPubGeometry.TwistMsg joyMsg = new RosPubGeometry.TwistMsg();
+    TwistMsg joyMsg = new TwistMsg();
 
     IEnumerator PubJoyMsg()
     {
@@ -75,7 +74,7 @@ public class JoystickPublisher : MonoBehaviour
 
             // A fresh message keeps joyMsg in normalised units, so the next ramp step starts from
             // the unscaled value.
-            RosPubGeometry.TwistMsg msgParsed = new RosPubGeometry.TwistMsg();
+            TwistMsg msgParsed = new TwistMsg();
 
             msgParsed.linear.x = (float)joyMsg.linear.x * maxLinear;
             msgParsed.linear.y = (float)joyMsg.linear.y * maxLinear;
